@@ -408,7 +408,7 @@ public class Controller : MonoBehaviour
             GameObject Revive = ReviveButton;
             global::Werbung werbung = Revive.GetComponent<global::Werbung>();
             Script.Spikes.SetActive(false);
-            Musik.SetActive(false);
+            this.Musik.SetActive(false);
             Vector3 StartPos = new Vector3(0, 0, 0);
             Charakter.GetComponent<SpriteRenderer>().enabled = false;
             Gas.SetActive(false);
