@@ -41,7 +41,7 @@ public class BuyChar2 : MonoBehaviour
             Buy3GO.SetActive(false);
             Locked3.SetActive(false);
 
-            controller.Coins = controller.Coins - 400;
+            controller.Coins = PlayerPrefs.GetInt("Coins") - 400;
 			PlayerPrefs.SetInt("Coins", controller.Coins);
 			controller.coinText.text = controller.Coins.ToString();
 			ShopC.text = PlayerPrefs.GetInt("Coins").ToString();
@@ -60,7 +60,7 @@ public class BuyChar2 : MonoBehaviour
             Buy4GO.SetActive(false);
             Locked4.SetActive(false);
 
-            controller.Coins = controller.Coins - 800;
+            controller.Coins = PlayerPrefs.GetInt("Coins") - 800;
 			PlayerPrefs.SetInt("Coins", controller.Coins);
 			controller.coinText.text = controller.Coins.ToString();
 			ShopC.text = PlayerPrefs.GetInt("Coins").ToString();
@@ -84,7 +84,7 @@ public class BuyChar2 : MonoBehaviour
 			Buy6GO.SetActive(false);
 			Locked6.SetActive(false);
 
-			controller.Coins = controller.Coins - 1300;
+			controller.Coins = PlayerPrefs.GetInt("Coins") - 1300;
 			PlayerPrefs.SetInt("Coins", controller.Coins);
 			controller.coinText.text = controller.Coins.ToString();
 			ShopC.text = PlayerPrefs.GetInt("Coins").ToString();
@@ -103,7 +103,7 @@ public class BuyChar2 : MonoBehaviour
 			Buy7GO.SetActive(false);
 			Locked7.SetActive(false);
 
-			controller.Coins = controller.Coins - 1800;
+			controller.Coins = PlayerPrefs.GetInt("Coins") - 1800;
 			PlayerPrefs.SetInt("Coins", controller.Coins);
 			controller.coinText.text = controller.Coins.ToString();
 			ShopC.text = PlayerPrefs.GetInt("Coins").ToString();
@@ -127,7 +127,7 @@ public class BuyChar2 : MonoBehaviour
 				Buy9GO.SetActive(false);
 				Locked9.SetActive(false);
 
-				controller.Coins = controller.Coins - 3000;
+				controller.Coins = PlayerPrefs.GetInt("Coins") - 3000;
 				PlayerPrefs.SetInt("Coins", controller.Coins);
 				controller.coinText.text = controller.Coins.ToString();
 				ShopC.text = PlayerPrefs.GetInt("Coins").ToString();
