@@ -71,7 +71,8 @@ namespace Paffbird
             Place("SpeedRabe", 6f, 0f);
             Get<BoxCollider2D>("SpeedRabe").size = new Vector2(0.9f, 0.6f);
             Add("Spikes", typeof(BoxCollider2D)).tag = "Spikes";
-            Get<BoxCollider2D>("Spikes").size = new Vector2(0.3f, 0.3f);
+            Get<BoxCollider2D>("Spikes").size = new Vector2(1f, 1f);
+            objects["Spikes"].transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
             Add("Warning", typeof(SpriteRenderer));
             Wall("GrenzeLinks", -2.95f, 0f, 0.5f, 10f);
             Wall("GrenzeRechts", 2.95f, 0f, 0.5f, 10f);

@@ -2,7 +2,6 @@
 // of src/ use them. Not Unity's code.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -60,11 +59,6 @@ namespace UnityEngine
         public GameObject gameObject
         {
             get { return this; }
-        }
-
-        public bool activeSelf
-        {
-            get { return active; }
         }
 
         public bool activeInHierarchy

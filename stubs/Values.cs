@@ -182,7 +182,7 @@ namespace UnityEngine
     {
         static System.Random generator = new System.Random(0);
 
-        public static void InitState(int seed)
+        internal static void InitState(int seed)
         {
             generator = new System.Random(seed);
         }
