@@ -74,6 +74,7 @@ namespace Paffbird
             Get<BoxCollider2D>("Spikes").size = new Vector2(1f, 1f);
             objects["Spikes"].transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
             Add("Warning", typeof(SpriteRenderer));
+            // Walls just outside the area where spheres spawn (x -2.18..2.18, y -3.39..3.2).
             Wall("GrenzeLinks", -2.95f, 0f, 0.5f, 10f);
             Wall("GrenzeRechts", 2.95f, 0f, 0.5f, 10f);
             Wall("GrenzeOben", 0f, 3.95f, 7f, 0.5f);
@@ -103,6 +104,7 @@ namespace Paffbird
             Add("Splash", typeof(Splash));
             Add("braroTor");
             Add("StartCanvas");
+            // The start screen hangs in the start canvas that the splash shows.
             foreach (string name in new[] { "StartBild", "StartButton", "StartChar", "StartVid", "PlusC", "SettingsBut", "ShareButton", "LikeButton", "HelpButton", "LeaderButton", "TipsFeld", "FlowText", "AnfangP" })
             {
                 Add(name).transform.parent = objects["StartCanvas"].transform;
