@@ -21,13 +21,12 @@ namespace UnityEngine
         }
 
         // A component is cloned with its whole object; the clone's component comes back.
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Component
         {
-            Component component = original as Component;
-            GameObject clone = (component != null ? component.gameObject : original as GameObject).Clone();
+            GameObject clone = original.gameObject.Clone();
             clone.transform.position = position;
             clone.transform.rotation = rotation;
-            return component != null ? (T)(Object)clone.GetComponent(original.GetType()) : (T)(Object)clone;
+            return (T)clone.GetComponent(original.GetType());
         }
 
         public static void Destroy(Object obj)
