@@ -49,7 +49,7 @@ namespace UnityEngine
         public GameObject(string name)
         {
             this.name = name;
-            transform = AddComponent<Transform>();
+            transform = (Transform)AddComponent(typeof(Transform));
             PlayerLoop.Add(this);
         }
 
@@ -83,11 +83,6 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             return components.Find(type.IsInstanceOfType);
-        }
-
-        public T AddComponent<T>() where T : Component
-        {
-            return (T)AddComponent(typeof(T));
         }
 
         public Component AddComponent(Type type)
