@@ -1,4 +1,4 @@
-// The host's part: builds the scene that the scripts of src/ expect (../shared/scene.md) on the
+// The host's part: builds the scene that the scripts of src/ expect (the game's scene) on the
 // stand-in for Unity in stubs/, and plays it with clicks, taps and frames of time.
 using System;
 using System.Collections.Generic;
@@ -12,7 +12,8 @@ namespace Paffbird
 {
     public class Scene
     {
-        public const float FrameSeconds = 1f / 60f;
+        // A frame that floats hold exactly, so the frames of a wait add up to what the scripts count.
+        public const float FrameSeconds = 1f / 64f;
 
         // Where a script's field names an object under another name: "Script.Field" or "Field".
         static readonly Dictionary<string, string> Aliases = new Dictionary<string, string>
@@ -332,7 +333,8 @@ namespace Paffbird
                 {
                     text.Append($"text {gameObject.name}: {label.text}\n");
                 }
-                if (gameObject.name == "Charakter" || gameObject.name.StartsWith("Sphere") || gameObject.name == "Spikes" || gameObject.name == "SpeedRabe")
+                if (gameObject.name == "Charakter" || gameObject.name.StartsWith("Sphere") || gameObject.name == "Spikes" || gameObject.name == "SpeedRabe"
+                    || (gameObject.name.Length == 2 && gameObject.name[0] == 'W') || gameObject.name == "GameBG")
                 {
                     text.Append($"at {gameObject.name}: {gameObject.transform.position}\n");
                 }

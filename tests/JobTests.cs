@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job of ../shared/jobs.md, reached as a player reaches it.
+// One test for each job of the game, reached as a player reaches it.
 public class JobTests : Play
 {
     [Fact]
