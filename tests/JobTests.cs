@@ -136,6 +136,16 @@ public class JobTests : Play
         Assert.Equal(1, PlayerPrefs.GetInt("C2Bought"));
         Assert.True(Shown("Unlocking"));
         Assert.Contains("UnlockFrog", scene.Get<Animator>("Unlocking").triggers);
+        FlyInto("Sphere(Clone)");
+        scene.Wait(6f);
+        Assert.False(Shown("Unlocking"));
+        Crash();
+        scene.Click("RetryButton");
+        scene.Wait(Scene.FrameSeconds);
+        Bird.Counter = 169;
+        FlyInto("Sphere(Clone)");
+        scene.Wait(Scene.FrameSeconds);
+        Assert.True(Shown("Unlocking"));
     }
 
     [Fact]

@@ -226,12 +226,15 @@ public class RuleTests : Play
         }
     }
 
-    // The spike timer of 15 s runs out on the start screen at level 2.
-    Vector3 WarnAtTheNextSphere(int seed)
+    // The spike timer of 15 s runs out on the start screen at level 2, or a later level.
+    Vector3 WarnAtTheNextSphere(int seed, int levels = 1)
     {
         scene = new Scene(seed);
         scene.Wait(2f);
-        scene.Click("LevelSwitcher");
+        for (int click = 0; click < levels; click++)
+        {
+            scene.Click("LevelSwitcher");
+        }
         scene.Wait(15f);
         scene.Click("StartButton");
         FlyInto("Sphere(Clone)");
@@ -242,10 +245,13 @@ public class RuleTests : Play
         return sphere;
     }
 
-    [Fact]
-    public void SpikesAfterTheWarningGrowAndGoAgain()
+    // The spike timer starts again at the level's time: 15 s at level 2, 13 s at level 3.
+    [Theory]
+    [InlineData(1, 15f)]
+    [InlineData(2, 13f)]
+    public void SpikesAfterTheWarningGrowAndGoAgain(int levels, float spikeTime)
     {
-        Vector3 sphere = WarnAtTheNextSphere(0);
+        Vector3 sphere = WarnAtTheNextSphere(0, levels);
         Fly(0f, 1f);
         Bounce(2.5f);
         Assert.True(Shown("Spikes"));
@@ -254,7 +260,7 @@ public class RuleTests : Play
         Assert.Equal(0.78f, scene["Spikes"].transform.localScale.x, 1);
         Bounce(3.2f);
         Assert.False(Shown("Spikes") || Bird.Wand);
-        Assert.InRange(Spawner.TimerSpikes, 14f, 15f);
+        Assert.InRange(Spawner.TimerSpikes, spikeTime - 1f, spikeTime);
     }
 
     [Fact]

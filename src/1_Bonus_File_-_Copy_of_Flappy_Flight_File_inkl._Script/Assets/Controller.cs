@@ -255,10 +255,11 @@ public class Controller : MonoBehaviour
             if(UnlockZeit <= 0)
             {
                 Unlocking.SetActive(false);
+                UnlockFrog = false;
+                UnlockMarien = false;
+                UnlockTaucher = false;
+                UnlockZeit = 6f;
             }
-            UnlockFrog = false;
-            UnlockMarien = false;
-            UnlockTaucher = false;
         }
         
         if (TrailRestart == true)

@@ -167,7 +167,7 @@ public class Spawner : MonoBehaviour {
                                 SpikesOn = false;
 
                         }
-                        else
+                        if (!(Con.Level2 || Con.Level3 || Con.Level4 || Con.Level5))
                         {
                             if (Con.Tod == false)
                             {
