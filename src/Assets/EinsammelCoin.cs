@@ -16,12 +16,12 @@ public class EinsammelCoin : MonoBehaviour {
         {
             if (Script.SuperCoinArt == false)
             {
-                EinsammelCoinTemp = Instantiate(EinsammelCoinPrefab, transform.position, Quaternion.identity) as ParticleSystem;
+                EinsammelCoinTemp = Instantiate(EinsammelCoinPrefab, transform.position, Quaternion.identity);
                 EinsammelCoinTemp.Play();
             }
             if (Script.SuperCoinArt == true)
             {
-                EinsammelSuperCoinTemp = Instantiate(EinsammelSuperCoinPrefab, transform.position, Quaternion.identity) as ParticleSystem;
+                EinsammelSuperCoinTemp = Instantiate(EinsammelSuperCoinPrefab, transform.position, Quaternion.identity);
                 EinsammelSuperCoinTemp.Play();
             }
         }

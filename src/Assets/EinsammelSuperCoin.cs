@@ -10,7 +10,7 @@ public class EinsammelSuperCoin : MonoBehaviour
     {
         if (Col.gameObject.tag == "Charakter")
         {
-            EinsammelSuperCoinTemp = Instantiate(EinsammelSuperCoinPrefab, transform.position, Quaternion.identity) as ParticleSystem;
+            EinsammelSuperCoinTemp = Instantiate(EinsammelSuperCoinPrefab, transform.position, Quaternion.identity);
             EinsammelSuperCoinTemp.Play();
         }
     }

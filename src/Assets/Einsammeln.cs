@@ -10,7 +10,7 @@ public class Einsammeln : MonoBehaviour {
         Debug.Log("Tessss");
         if (Col.gameObject.tag == "Charakter")
         {
-        EinsammelTemp = Instantiate(EinsammelPrefab, transform.position, Quaternion.identity) as ParticleSystem;
+        EinsammelTemp = Instantiate(EinsammelPrefab, transform.position, Quaternion.identity);
             EinsammelTemp.Play();
         }
        

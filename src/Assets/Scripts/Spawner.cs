@@ -293,7 +293,7 @@ public class Spawner : MonoBehaviour {
             Restart Res = Retry.GetComponent<Restart>();
 
 
-            GameObject Dawen = (GameObject)Instantiate(SpawnItem);
+            GameObject Dawen = Instantiate(SpawnItem);
             Dawen.transform.position = Pos;
 
 
@@ -333,7 +333,7 @@ public class Spawner : MonoBehaviour {
 
 
 
-                    GameObject Coins = (GameObject)Instantiate(Coin);
+                    GameObject Coins = Instantiate(Coin);
                     Coins.transform.position = PosC;
 
                     Debug.DrawLine(PosC, Pos, Color.red, 1f);
@@ -411,7 +411,7 @@ public class Spawner : MonoBehaviour {
 
 
 
-            GameObject Dawen = (GameObject)Instantiate(SpawnItem);
+            GameObject Dawen = Instantiate(SpawnItem);
             Dawen.transform.position = Pos;
 
             Con2.SollDestroy = false;
