@@ -406,8 +406,7 @@ public class Controller : MonoBehaviour
 
             GameObject Spawn = GameObject.Find("ItemSpawner");
             Spawner Script = Spawn.GetComponent<Spawner>();
-            GameObject Revive = ReviveButton;
-            global::Werbung werbung = Revive.GetComponent<global::Werbung>();
+            global::Werbung werbung = ReviveButton.GetComponent<global::Werbung>();
             Script.Spikes.SetActive(false);
             this.Musik.SetActive(false);
             Vector3 StartPos = new Vector3(0, 0, 0);

@@ -19,10 +19,6 @@ public class FlowingTips : MonoBehaviour
     void Update()
     {
 
-        Vector3 direction;
-        Vector3 normal = new Vector3(1, 0, 0);
-        direction = normal.normalized;
-
         Vector3 end = new Vector3(600f, -306.82f, 0);
         Vector3 start = new Vector3(-600f, -306.82f, 0);
         TextRect.anchoredPosition = Vector3.MoveTowards(TextRect.anchoredPosition, end, 50 * Time.deltaTime);

@@ -27,9 +27,7 @@ public class Restart : MonoBehaviour {
             Controller ch = Char.GetComponent<Controller>();
 
         
-            GameObject REVST = ch.ReviveButton;
-
-            Werbung WERB = REVST.GetComponent<Werbung>();
+            Werbung werbung = ch.ReviveButton.GetComponent<Werbung>();
 
     // SPAWNER
 
@@ -119,7 +117,7 @@ public class Restart : MonoBehaviour {
             ch.Schnee.SetActive(false);
             ch.Gas.SetActive(false);
             ch.Musik.SetActive(true);
-            WERB.SchonRevived = false;
+            werbung.SchonRevived = false;
             ch.Pause.SetActive(true);
             ch.RabeTime = 20f;
             ch.NewRabeTime = 20f;

@@ -293,8 +293,8 @@ public class Spawner : MonoBehaviour {
             Restart Res = Retry.GetComponent<Restart>();
 
 
-            GameObject Dawen = Instantiate(SpawnItem);
-            Dawen.transform.position = Pos;
+            GameObject Item = Instantiate(SpawnItem);
+            Item.transform.position = Pos;
 
 
             Con.SollDestroy = false;
@@ -411,8 +411,8 @@ public class Spawner : MonoBehaviour {
 
 
 
-            GameObject Dawen = Instantiate(SpawnItem);
-            Dawen.transform.position = Pos;
+            GameObject Item = Instantiate(SpawnItem);
+            Item.transform.position = Pos;
 
             Con2.SollDestroy = false;
             Res2.RestartJa = false;
