@@ -142,7 +142,7 @@ public class RuleTests : Play
         Assert.True(Shown("Buy" + character));
     }
 
-    // Issue: the ad's coins were lost when the price came off the count read before the ad.
+    // The ad's coins were lost when the price came off the count read before the ad.
     [Fact]
     public void BuyingAfterAFreeCoinsAdTakesThePriceFromTheSavedCoins()
     {
